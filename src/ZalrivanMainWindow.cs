@@ -1126,7 +1126,7 @@ namespace VelriFen
 
                 // .Result blocks this worker thread. The UI thread stays live only because of the
                 // polling loop in btnStartClear_Click.
-                var httpResponseMessage = httpClient.PostAsync("https://zalrivan.com/api/v1/remove_image_background",multipartFormDataContent).Result;
+                var httpResponseMessage = httpClient.PostAsync(Settings.Default.ApiUrl + "remove_image_background",multipartFormDataContent).Result;
                 Application.DoEvents();
                 if (httpResponseMessage.IsSuccessStatusCode == true)
                 {
@@ -1160,7 +1160,7 @@ namespace VelriFen
                         string sname = Path.GetFileName(localurl);
                         // The result is saved under the output folder with the server's file name.
                         // The "_pred.png" name checked before upload is not used here.
-                        string ssname = prefolder + "\\" + sname;
+                        string ssname = Path.Combine(prefolder, sname);
 
                         // The download is tried at most 5 times, with a 1 s pause after every
                         // attempt, including the one that succeeds. Closing the window ends the
@@ -1308,7 +1308,7 @@ namespace VelriFen
                     };
 
 
-                var httpResponseMessage = httpClient.PostAsync("https://zalrivan.com/api/v1/api_key_verification",
+                var httpResponseMessage = httpClient.PostAsync(Settings.Default.ApiUrl + "api_key_verification",
                     multipartFormDataContent).Result;
                 Application.DoEvents();
                 if (httpResponseMessage.IsSuccessStatusCode == true)
@@ -1350,22 +1350,21 @@ namespace VelriFen
                     };
 
 
-                    var httpResponseMessage = httpClient.PostAsync("https://zalrivan.com/api/v1/credit_check",
+                    var httpResponseMessage = httpClient.PostAsync(Settings.Default.ApiUrl + "credit_check",
                         multipartFormDataContent).Result;
                     Application.DoEvents();
                     if (httpResponseMessage.IsSuccessStatusCode == true)
                     {
                         var contents = httpResponseMessage.Content.ReadAsStringAsync().Result;
                         // The reply is split on commas and read by position. Example:
-                        // {"subscription_plan_remain_credit": 5, "pay_as_you
-                        // _go_plan_remain_credit": 10, "other_remain_credit": 0} gives 5, 10 and
-                        // 0. The key text, including the space inside the second name, must match
+                        // {"subscription_plan_remain_credit": 5, "pay_as_you_go_plan_remain_credit":
+                        // 10, "other_remain_credit": 0} gives 5, 10 and 0. The key text must match
                         // exactly.
                         string[] words = contents.Split(new char[] { ',' });
                         {
                             string remaining_credit_first = Convert.ToString(words[0].Replace("{\"subscription_plan_remain_credit\":", "").Trim());
 
-                            string remaining_credit_second = Convert.ToString(words[1].Replace("\"pay_as_you _go_plan_remain_credit\":", "").Trim());
+                            string remaining_credit_second = Convert.ToString(words[1].Replace("\"pay_as_you_go_plan_remain_credit\":", "").Trim());
 
                             string remaining_credit_third = Convert.ToString(words[2].Replace("\"other_remain_credit\":", "").Replace("}", "").Trim());
 
@@ -2058,7 +2057,7 @@ namespace VelriFen
 
 
                 var httpResponseMessage =
-                    httpClient.PostAsync("https://zalrivan.com/api/v1/get_app_version", multipartFormDataContent).Result;
+                    httpClient.PostAsync(Settings.Default.ApiUrl + "get_app_version", multipartFormDataContent).Result;
                 Application.DoEvents();
                 if (httpResponseMessage.IsSuccessStatusCode == true)
                 {
