@@ -125,14 +125,14 @@ namespace VelriFen
         /// <summary>
         /// Adds one row per new path by copying the hidden-layout template pnlzero. Paths already
         /// in filepaths are skipped, so adding the same file twice gives one row. Each row's panel
-        /// and buttons carry the number panelsIndexOffset + i in their names. btnDelete_Click and
-        /// the run loop find controls by those names.
+        /// and buttons carry the row's index in panels, the same index that filepaths and
+        /// lstfileoutpaths give it, in their names. btnDelete_Click and the run loop find controls
+        /// by those names.
         /// </summary>
         private void PerformOnArrayFiles(string[] arr)
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             timerupdate.Enabled = true;
-            int panelsIndexOffset = panels.Count;
             var controls_in_pnlzero = pnlzero.Controls.Cast<Control>().AsParallel();
             for (int i = 0; i < arr.Length; i++)
             {
@@ -223,7 +223,7 @@ namespace VelriFen
                                 Button bsrc = (Button)c;
                                 Button b = new Button
                                 {
-                                    Text = bsrc.Text, Size = bsrc.Size, Location = bsrc.Location, Anchor = bsrc.Anchor, Name = "btnoutput_" + (panelsIndexOffset + i).ToString(), FlatStyle = bsrc.FlatStyle, BackColor = bsrc.BackColor
+                                    Text = bsrc.Text, Size = bsrc.Size, Location = bsrc.Location, Anchor = bsrc.Anchor, Name = "btnoutput_" + panels.Count.ToString(), FlatStyle = bsrc.FlatStyle, BackColor = bsrc.BackColor
                                 };
                                 b.FlatAppearance.BorderColor = bsrc.FlatAppearance.BorderColor;
                                 b.FlatAppearance.BorderSize = bsrc.FlatAppearance.BorderSize;
@@ -248,7 +248,7 @@ namespace VelriFen
                                 Button btnsrc = (Button)c;
                                 Button b1 = new Button
                                 {
-                                    Text = btnsrc.Text, Size = btnsrc.Size, Location = btnsrc.Location, Anchor = btnsrc.Anchor, Name = "btndelete_" + (panelsIndexOffset + i).ToString(), FlatStyle = btnsrc.FlatStyle, BackColor = btnsrc.BackColor
+                                    Text = btnsrc.Text, Size = btnsrc.Size, Location = btnsrc.Location, Anchor = btnsrc.Anchor, Name = "btndelete_" + panels.Count.ToString(), FlatStyle = btnsrc.FlatStyle, BackColor = btnsrc.BackColor
                                 };
                                 b1.FlatAppearance.BorderColor = btnsrc.FlatAppearance.BorderColor;
                                 b1.FlatAppearance.BorderSize = btnsrc.FlatAppearance.BorderSize;
@@ -271,7 +271,7 @@ namespace VelriFen
                             }
                         }
 
-                        pnlsub.Name = (panelsIndexOffset + i).ToString();
+                        pnlsub.Name = panels.Count.ToString();
 
                         panels.Add(pnlsub);
 
