@@ -1793,15 +1793,15 @@ namespace VelriFen
         }
 
         /// <summary>
-        /// exited stops the message-pumping loops. Application.Exit ends the message loop those
-        /// loops are running inside.
+        /// exited stops the message-pumping loops. Application.Exit in FormClosed ends the message
+        /// loop those loops are running inside; it is not called here, since Application.Exit
+        /// raises FormClosing again.
         /// </summary>
         private void ZalrivanMainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
                 exited = true;
-                Application.Exit();
             }
             catch
             {
