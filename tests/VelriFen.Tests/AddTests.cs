@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VelriFen.Tests
+{
+    public class AddTests : WindowTest
+    {
+        /// <summary>Types the names into the open dialog's file name box and presses Open.</summary>
+        private void Choose(params string[] files)
+        {
+            var done = Click("add");
+            var dialog = Get<OpenFileDialog>("open");
+            WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && !(f is ZalrivanMainWindow)));
+            On(() =>
+            {
+                FieldInfo box = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo open = typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((ComboBox)box.GetValue(dialog)).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                BeginInvoke(new Action(((Button)open.GetValue(dialog)).PerformClick));
+            });
+            WaitFor(done);
+        }
+
+        private void BeginInvoke(Action a) => Window.BeginInvoke(a);
+
+        [Fact]
+        public void PlusButtonAddsTheChosenFilesAndAListedFileOnlyOnce()
+        {
+            Start();
+            string a = Image("a.png"), b = Image("b.jpg");
+            Choose(a);
+            Choose(a, b);
+
+            Assert.Equal(new List<string> { a, b }, On(() => Get<List<string>>("filepaths")));
+            Assert.Equal(2, On(() => Panels.Count));
+            Assert.Equal("b.jpg", On(() => Part<Label>(1, "lblfile").Text));
+            Assert.True(On(() => Get<Panel>("basefooter").Visible));
+        }
+
+        [Fact]
+        public void DroppingAFolderAddsItsImagesFromSubfoldersAndCountsTheSkippedFiles()
+        {
+            Start();
+            string sub = Directory.CreateDirectory(Path.Combine(In, "sub")).FullName;
+            Image("a.png", folder: sub);
+            File.Copy(Image("b.png"), Path.Combine(sub, "b.JPEG"));
+            File.WriteAllText(Path.Combine(sub, "notes.txt"), "");
+            string alone = Image("c.jpg", folder: Out);
+            var data = new DataObject(DataFormats.FileDrop, new[] { sub, alone });
+            Post(() => Call("ZalrivanMainWindow_DragDrop", Window, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+
+            Assert.Equal("Added 3 files. Skipped 1 files that are not JPG or PNG images.", Answer<FormSkippedAddedFiles>("btnOK"));
+            var added = On(() => Get<List<string>>("filepaths"));
+            Assert.Equal(new[] { "a.png", "b.JPEG", "c.jpg" }, added.Select(Path.GetFileName).OrderBy(n => n));
+        }
+    }
+}
