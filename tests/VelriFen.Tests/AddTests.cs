@@ -21,12 +21,10 @@ namespace VelriFen.Tests
                 FieldInfo box = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance);
                 FieldInfo open = typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance);
                 ((ComboBox)box.GetValue(dialog)).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-                BeginInvoke(new Action(((Button)open.GetValue(dialog)).PerformClick));
+                Post(((Button)open.GetValue(dialog)).PerformClick);
             });
             WaitFor(done);
         }
-
-        private void BeginInvoke(Action a) => Window.BeginInvoke(a);
 
         [Fact]
         public void PlusButtonAddsTheChosenFilesAndAListedFileOnlyOnce()
