@@ -15,7 +15,7 @@ namespace VelriFen.Tests
         {
             var done = Click("add");
             var dialog = Get<OpenFileDialog>("open");
-            WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && !(f is ZalrivanMainWindow)));
+            Dialog<Form>();
             On(() =>
             {
                 FieldInfo box = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -39,7 +39,7 @@ namespace VelriFen.Tests
             Start();
             var dialog = Get<ColorDialog>("dlgColor");
             var done = Click("pnlcomboColoredBG", panel => Call("pnlcomboColoredBG_MouseClick", panel, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-            Form form = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is ZalrivanMainWindow)));
+            Form form = Dialog<Form>();
             form.Invoke(new Action(() =>
             {
                 dialog.Color = Color.FromArgb(0, 128, 255);

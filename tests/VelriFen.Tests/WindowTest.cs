@@ -129,7 +129,7 @@ namespace VelriFen.Tests
         /// <summary>Waits until the Shown handler has run to its end.</summary>
         protected void Started() => WaitFor(() => On(() => Get<ComboBox>("cmbOutputFormat").SelectedIndex == 0));
 
-        protected bool Ended(int milliseconds = 20000) => thread.Join(milliseconds);
+        protected bool Ended() => thread.Join(20000);
 
         protected T On<T>(Func<T> f) => (T)Window.Invoke(f);
 
@@ -155,7 +155,7 @@ namespace VelriFen.Tests
             return () => done;
         }
 
-        protected T Dialog<T>() where T : Form => WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
+        protected T Dialog<T>() where T : Form => WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !(f is ZalrivanMainWindow)));
 
         /// <summary>Waits for dialog T, reads it, then presses its button as a user would.</summary>
         protected string Answer<T>(string button) where T : Form
@@ -216,7 +216,7 @@ namespace VelriFen.Tests
                 {
                     f.BeginInvoke(new Action(f.Close));
                 }
-                thread.Join(20000);
+                Ended();
             }
             Service?.Dispose();
             Settings.Default.Reload();
