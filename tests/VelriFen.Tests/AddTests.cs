@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,18 +11,27 @@ namespace VelriFen.Tests
 {
     public class AddTests : WindowTest
     {
-        /// <summary>Types the names into the open dialog's file name box and presses Open.</summary>
+        /// <summary>
+        /// Types the names into the open dialog's file name box and presses Open. Mono's dialog makes
+        /// the folder's thumbnails on a thread that holds a lock while it waits for the window's
+        /// thread, and Open takes that lock: once the folder is listed, that thread is stopped from
+        /// here, where the wait cannot block it.
+        /// </summary>
         private void Choose(params string[] files)
         {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
             var done = Click("add");
             var dialog = Get<OpenFileDialog>("open");
             Dialog<Form>();
+            object folders = typeof(FileDialog).GetField("vfs", Private).GetValue(dialog);
+            WaitFor(() => !((Thread)folders.GetType().GetField("worker", Private).GetValue(folders)).IsAlive);
+            On(() => { });
+            object view = typeof(FileDialog).GetField("mwfFileView", Private).GetValue(dialog);
+            view.GetType().GetMethod("StopThumbnailCreation", Private).Invoke(view, null);
             On(() =>
             {
-                FieldInfo box = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance);
-                FieldInfo open = typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance);
-                ((ComboBox)box.GetValue(dialog)).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-                Post(((Button)open.GetValue(dialog)).PerformClick);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                Post(((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick);
             });
             WaitFor(done);
         }

@@ -131,9 +131,15 @@ namespace VelriFen.Tests
 
         protected bool Ended() => thread.Join(20000);
 
-        protected T On<T>(Func<T> f) => (T)Window.Invoke(f);
+        /// <summary>Runs f on the window's thread; a thread that stays blocked fails the test instead of stalling the run.</summary>
+        protected T On<T>(Func<T> f)
+        {
+            IAsyncResult call = Window.BeginInvoke(f);
+            Assert.True(call.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)), "the window's thread is blocked");
+            return (T)Window.EndInvoke(call);
+        }
 
-        protected void On(Action a) => Window.Invoke(a);
+        protected void On(Action a) => On(() => { a(); return true; });
 
         /// <summary>Queues an action on the window's thread without waiting, for clicks that open a dialog.</summary>
         protected void Post(Action a) => Window.BeginInvoke(a);
