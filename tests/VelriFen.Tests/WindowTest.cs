@@ -222,7 +222,12 @@ namespace VelriFen.Tests
                 {
                     f.BeginInvoke(new Action(f.Close));
                 }
-                Ended();
+                if (!Ended())
+                {
+                    // A run closed mid-batch leaves the thread in its message loop (see the README).
+                    thread.Abort();
+                    thread.Join(20000);
+                }
             }
             Service?.Dispose();
             Settings.Default.Reload();
