@@ -22,16 +22,17 @@ namespace VelriFen.Tests
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
             var done = Click("add");
             var dialog = Get<OpenFileDialog>("open");
+            object Part(string name) => typeof(FileDialog).GetField(name, Private).GetValue(dialog);
             Dialog<Form>();
-            object folders = typeof(FileDialog).GetField("vfs", Private).GetValue(dialog);
+            object folders = Part("vfs");
             WaitFor(() => !((Thread)folders.GetType().GetField("worker", Private).GetValue(folders)).IsAlive);
             On(() => { });
-            object view = typeof(FileDialog).GetField("mwfFileView", Private).GetValue(dialog);
+            object view = Part("mwfFileView");
             view.GetType().GetMethod("StopThumbnailCreation", Private).Invoke(view, null);
             On(() =>
             {
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-                Post(((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick);
+                ((ComboBox)Part("fileNameComboBox")).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                Post(((Button)Part("openSaveButton")).PerformClick);
             });
             WaitFor(done);
         }

@@ -226,7 +226,7 @@ namespace VelriFen.Tests
                 {
                     // A run closed mid-batch leaves the thread in its message loop (see the README).
                     thread.Abort();
-                    thread.Join(20000);
+                    Ended();
                 }
             }
             Service?.Dispose();
