@@ -430,6 +430,8 @@ namespace VelriFen
                                 skipdivider = i;
                                 break;
                             }
+                            // If the run ends after this row, Start resumes at the next one.
+                            skipdivider = i + 1;
                             Task tsk = null;
                             try
                             {

@@ -42,9 +42,15 @@ namespace VelriFen.Tests
 
             Assert.Equal("Start", Button);
             Assert.Equal(new[] { "a_pred.png" }, Directory.GetFiles(Out).Select(Path.GetFileName));
+            WhenStarted(2, () => Click("btnStartClear"));
             Run();
             Assert.Equal("Finished 2 of 2 files.", Footer);
             Assert.Equal(3, Directory.GetFiles(Out).Length);
+
+            // Stopped during the last row, the list has no row left to resume.
+            Run();
+            Assert.Equal("Clear list", Button);
+            Assert.Equal("40 x 30", Output(0));
         }
 
         [Fact]
