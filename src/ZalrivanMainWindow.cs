@@ -1197,10 +1197,11 @@ namespace VelriFen
                                                 string width = "";
                                                 string height = "";
                                                 // Image.FromFile keeps the file open while the Image
-                                                // object exists.
+                                                // object exists, so it is disposed once its size is read.
                                                 Image img = Image.FromFile(ssname);
                                                 width = img.Width.ToString();
                                                 height = img.Height.ToString();
+                                                img.Dispose();
                                                 string dim = width + " x " + height;
                                                 // This handler runs off the UI thread, so the label
                                                 // text is set through Invoke.
