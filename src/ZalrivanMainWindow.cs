@@ -1223,9 +1223,10 @@ namespace VelriFen
                                 // download still counts as success.
                                 succeeded = true;
                             }
-                            catch
+                            catch (Exception exdownload)
                             {
-
+                                // The row shows why the last attempt failed.
+                                message = exdownload.GetBaseException().Message;
                             }
                             Thread.Sleep(1000);
                         }
