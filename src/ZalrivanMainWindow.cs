@@ -1722,8 +1722,8 @@ namespace VelriFen
 
         /// <summary>
         /// This is called from thread-pool threads. The credit lookup runs in a further task, and
-        /// DisplayCredits marshals its result to the UI thread. While the check runs, the refresh
-        /// button shows its busy image.
+        /// DisplayCredits marshals its result to the UI thread, as Invoke does for the refresh
+        /// button, which shows its busy image while the check runs.
         /// </summary>
         private void lblShowInfo()
         {
@@ -1731,8 +1731,11 @@ namespace VelriFen
             {
                 if (norefresh == true)
                 {
-                    refresh.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(refresh.Width, refresh.Height);
-                    refresh.Image = (Bitmap)VelriFen.Properties.Resources.Refreshing.Clone();
+                    this.Invoke(new Action(() =>
+                    {
+                        refresh.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(refresh.Width, refresh.Height);
+                        refresh.Image = (Bitmap)VelriFen.Properties.Resources.Refreshing.Clone();
+                    }));
                 }
                 Application.DoEvents();
                 bool isvalidkey = false;
@@ -1750,8 +1753,11 @@ namespace VelriFen
                     }
                     if (norefresh == true)
                     {
-                        refresh.Image =(System.Drawing.Image)new System.Drawing.Bitmap( refresh.Width,refresh.Height);
-                        refresh.BackgroundImage = (Bitmap)VelriFen.Properties.Resources.Refreshing.Clone();
+                        this.Invoke(new Action(() =>
+                        {
+                            refresh.Image =(System.Drawing.Image)new System.Drawing.Bitmap( refresh.Width,refresh.Height);
+                            refresh.BackgroundImage = (Bitmap)VelriFen.Properties.Resources.Refreshing.Clone();
+                        }));
                     }
                     DisplayCredits(creditlimit_subscplan, creditlimit_pay_as_you_go, creditlimit_other);
                 });

@@ -13,6 +13,8 @@ namespace VelriFen.Tests
         public void CreditsShowAfterStartAndAgainOnRefresh()
         {
             Service = new Stub(credits: "5,3,2");
+            // As under a debugger, a control touched off its thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Start();
             WaitFor(() => Credits == "  Credits: (Subscription: 5, Top up Plan: 3, Free Plan: 2)/Total: 10  ");
 

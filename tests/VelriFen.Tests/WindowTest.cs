@@ -231,6 +231,7 @@ namespace VelriFen.Tests
             }
             Service?.Dispose();
             Settings.Default.Reload();
+            Control.CheckForIllegalCrossThreadCalls = false;
         }
     }
 }
