@@ -402,7 +402,7 @@ namespace VelriFen
                         string prepend = "";
                         prepend = Settings.Default.Prepend;
                         int subscription_plan_remain_credit = 0;
-                        int pay_as_you_z__go_plan_remain_credit = 0;
+                        int pay_as_you_go_plan_remain_credit = 0;
                         int other_remain_credit = 0;
                         string prefolder = VelriFen.Properties.Settings.Default.FolderPath;
                         int numfinished = 0;
@@ -546,7 +546,7 @@ namespace VelriFen
                                                                  try
                                                                  {
                                                                      message = "";
-                                                                     ProcessImage(ref creditlimit_subscplan, ref creditlimit_pay_as_you_go, ref creditlimit_other, ref status, ref message, ref image, prepend, ref subscription_plan_remain_credit, ref pay_as_you_z__go_plan_remain_credit, ref other_remain_credit, prefolder, i, file, fname, ref succeeded,format,hexcolorcode);
+                                                                     ProcessImage(ref creditlimit_subscplan, ref creditlimit_pay_as_you_go, ref creditlimit_other, ref status, ref message, ref image, prepend, ref subscription_plan_remain_credit, ref pay_as_you_go_plan_remain_credit, ref other_remain_credit, prefolder, i, file, fname, ref succeeded,format,hexcolorcode);
                                                                  }
                                                                  catch
                                                                  {
@@ -1080,7 +1080,7 @@ namespace VelriFen
             }
         }
         
-        private void ProcessImage(ref int creditlimit_subscplan, ref int creditlimit_pay_as_you_go, ref int creditlimit_other, ref bool status, ref string message, ref string image, string prepend, ref int subscription_plan_remain_credit, ref int pay_as_you_z__go_plan_remain_credit, ref int other_remain_credit, string prefolder, int i, string file, string fname, ref bool succeeded,string format,string hexcolorcode)
+        private void ProcessImage(ref int creditlimit_subscplan, ref int creditlimit_pay_as_you_go, ref int creditlimit_other, ref bool status, ref string message, ref string image, string prepend, ref int subscription_plan_remain_credit, ref int pay_as_you_go_plan_remain_credit, ref int other_remain_credit, string prefolder, int i, string file, string fname, ref bool succeeded,string format,string hexcolorcode)
         {
             try
             {
