@@ -1236,20 +1236,20 @@ namespace VelriFen
                          var contents = httpResponseMessage.Content.ReadAsStringAsync().Result;
                         message = Convert.ToString(contents.Replace("\"error\":", "").Trim());
                         message = message.Replace("\"", "").Replace("{", "").Replace("}", "");
-                        int themessage = Convert.ToInt32((object)httpResponseMessage.StatusCode);
-                        if (themessage == 400)
+                        int statuscode = (int)httpResponseMessage.StatusCode;
+                        if (statuscode == 400)
                         {
                             message = "Invalid parameters or unable to process input image file (No credit deducted)";
                         }
-                        else if (themessage == 401)
+                        else if (statuscode == 401)
                         {
                             message = "API-KEY missing or invalid API-KEY (No credit deducted)";
                         }
-                        else if (themessage == 402)
+                        else if (statuscode == 402)
                         {
                             message = "No credits remaining (No credit deducted)";
                         }
-                        else if (themessage == 429)
+                        else if (statuscode == 429)
                         {
                             message = "Api rate limit crossed (No credit deducted)";
                         }
@@ -1269,9 +1269,9 @@ namespace VelriFen
                 {
                     // Non-success status codes become text like "404 Not Found" shown on the row.
                     // The batch is not stopped.
-                    int themessage = Convert.ToInt32((object)httpResponseMessage.StatusCode);
+                    int statuscode = (int)httpResponseMessage.StatusCode;
 
-                    message = themessage.ToString() + " " + httpResponseMessage.ReasonPhrase;
+                    message = statuscode.ToString() + " " + httpResponseMessage.ReasonPhrase;
                 }
             }
             catch (Exception exthet)
