@@ -1725,7 +1725,7 @@ namespace VelriFen
         /// DisplayCredits marshals its result to the UI thread, as Invoke does for the refresh
         /// button, which shows its busy image while the check runs.
         /// </summary>
-        private void lblShowInfo()
+        private void RefreshCredits()
         {
             try
             {
@@ -1780,7 +1780,7 @@ namespace VelriFen
             {
                 try
                 {
-                    this.lblShowInfo();
+                    this.RefreshCredits();
                 }
                 catch
                 {
@@ -1794,7 +1794,7 @@ namespace VelriFen
             {
                 try
                 {
-                    this.lblShowInfo();
+                    this.RefreshCredits();
                 }
                 catch
                 {
