@@ -415,7 +415,7 @@ namespace VelriFen
                         // same for the same resume point.
                         System.Random randomer = new System.Random(begins);
 
-                        int skipdivider = 0;
+                        int resumeindex = 0;
                         object lck = new object();
                         for (int i = begins; i < filepaths.Count; i++)
                         {
@@ -427,11 +427,11 @@ namespace VelriFen
                             {
                                 // This row has not been started. It becomes index (see the Stop
                                 // branch below), so Start resumes here.
-                                skipdivider = i;
+                                resumeindex = i;
                                 break;
                             }
                             // If the run ends after this row, Start resumes at the next one.
-                            skipdivider = i + 1;
+                            resumeindex = i + 1;
                             Task tsk = null;
                             try
                             {
@@ -560,17 +560,17 @@ namespace VelriFen
                                                 try
                                                 {
                                                     bool cond = true;
-                                                    int ignore = 0;
-                                                    int escaper = 0;
+                                                    int checkfailed = 0;
+                                                    int failedpasses = 0;
                                                     // This polls the task every 15 ms and pumps messages
                                                     // in between, so the window keeps painting and a
                                                     // Stop click can get through. If checking the task
-                                                    // throws once, every later pass adds to escaper.
+                                                    // throws once, every later pass adds to failedpasses.
                                                     // After 600 such passes (at least 600 × 15 ms = 9 s)
                                                     // the loop gives up.
                                                     while (cond == true)
                                                     {
-                                                        bool nexter = false;
+                                                        bool stoppolling = false;
                                                         try
                                                         {
                                                             Application.DoEvents();
@@ -578,16 +578,16 @@ namespace VelriFen
                                                             {
                                                                 if (tsk == null)
                                                                 {
-                                                                    nexter = true;
+                                                                    stoppolling = true;
                                                                 }
                                                                 if ((tsk.IsCompleted == true) | (tsk.IsCanceled == true) | (tsk.IsFaulted == true))
                                                                 {
-                                                                    nexter = true;
+                                                                    stoppolling = true;
                                                                 }
                                                             }
                                                             catch
                                                             {
-                                                                ignore = 1;
+                                                                checkfailed = 1;
                                                             }
 
                                                             Application.DoEvents();
@@ -596,18 +596,18 @@ namespace VelriFen
                                                         catch
                                                         {
                                                         }
-                                                        if (ignore == 1)
+                                                        if (checkfailed == 1)
                                                         {
-                                                            escaper += 1;
+                                                            failedpasses += 1;
                                                         }
-                                                        if (escaper > 600)
+                                                        if (failedpasses > 600)
                                                         { 
-                                                            nexter = true;
+                                                            stoppolling = true;
                                                         }
 
                                                         
 
-                                                        if (nexter == true)
+                                                        if (stoppolling == true)
                                                         {
                                                             cond = false;
                                                         }
@@ -924,7 +924,7 @@ namespace VelriFen
                                 }
                             }
                             btnStartClear.Text = "Start";
-                            index = skipdivider;
+                            index = resumeindex;
                             Application.DoEvents();
                         }
                         else
