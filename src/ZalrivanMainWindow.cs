@@ -206,17 +206,17 @@ namespace VelriFen
                             {
                                 Label lblsrc = (Label)c;
                                 
-                                Label lblstatussrc = new Label
+                                Label lblstatuscopy = new Label
                                 {
                                     Text = "", AutoSize = false, Size = lblsrc.Size, Location = lblsrc.Location, Anchor = lblsrc.Anchor, Font = lblsrc.Font, Name = lblsrc.Name
                                 };
-                                lblstatussrc.Image = (Bitmap)VelriFen.Properties.Resources.Working.Clone();
-                                lblstatussrc.ImageAlign = ContentAlignment.MiddleCenter;
-                                lblstatussrc.Visible = true;
+                                lblstatuscopy.Image = (Bitmap)VelriFen.Properties.Resources.Working.Clone();
+                                lblstatuscopy.ImageAlign = ContentAlignment.MiddleCenter;
+                                lblstatuscopy.Visible = true;
                                 // The status icon is parked off the panel at x = -100 until the
                                 // run reaches this row and moves it to (3, 2).
-                                lblstatussrc.Location = new Point(-100,0);
-                                pnlsub.Controls.Add(lblstatussrc);
+                                lblstatuscopy.Location = new Point(-100,0);
+                                pnlsub.Controls.Add(lblstatuscopy);
                             }
                             else if (c.Name == "btnshow")
                             {
@@ -1186,8 +1186,8 @@ namespace VelriFen
 
                                 try
                                 {
-                                    var controls_in_panel1 = panels[i].Controls.Cast<Control>().AsParallel();
-                                    foreach (Control c in controls_in_panel1)
+                                    var controls_in_panel = panels[i].Controls.Cast<Control>().AsParallel();
+                                    foreach (Control c in controls_in_panel)
                                     {
                                         try
                                         {
@@ -1852,7 +1852,7 @@ namespace VelriFen
                     return;
                 }
 
-                int cd = Convert.ToInt32(name.Replace("btndelete_", "").ToString());
+                int deletedrow = Convert.ToInt32(name.Replace("btndelete_", "").ToString());
                 
                 // This walks up from the last row. Each row takes the position of the nearest
                 // visible row above it, and the walk stops at the deleted row, so every row below
@@ -1880,7 +1880,7 @@ namespace VelriFen
                     }
                     try
                     {
-                        if (panels[i].Name==cd.ToString())
+                        if (panels[i].Name==deletedrow.ToString())
                         {
                             panels[i].Visible = false;
                             Application.DoEvents();
