@@ -275,7 +275,7 @@ namespace VelriFen
 
                         panels.Add(pnlsub);
 
-                        pnlMain.Controls.Add((Control)pnlsub);
+                        pnlMain.Controls.Add(pnlsub);
                         // This pumps messages so the window keeps painting while many files are
                         // added.
                         Application.DoEvents();
@@ -323,7 +323,7 @@ namespace VelriFen
             try
             {
                 string btnname = ((Button)sender).Name;
-                int i = Convert.ToInt32(btnname.Replace("btnoutput_", "").ToString());
+                int i = Convert.ToInt32(btnname.Replace("btnoutput_", ""));
                 string file = lstfileoutpaths[i];
                 Process.Start(file);
             }
@@ -1152,7 +1152,7 @@ namespace VelriFen
                         // The reply is not parsed as JSON. The key and then all quotes and braces
                         // are stripped, so a body holding only output_image_url leaves the bare
                         // URL text.
-                        image = Convert.ToString(contents.Replace("\"output_image_url\":", "").Trim());
+                        image = contents.Replace("\"output_image_url\":", "").Trim();
                         image = image.Replace("\"", "").Replace("{", "").Replace("}", "").Trim();
 
                         string localurl = prefolder + image.Replace("/", "\\");
@@ -1234,7 +1234,7 @@ namespace VelriFen
                     else
                     {
                          var contents = httpResponseMessage.Content.ReadAsStringAsync().Result;
-                        message = Convert.ToString(contents.Replace("\"error\":", "").Trim());
+                        message = contents.Replace("\"error\":", "").Trim();
                         message = message.Replace("\"", "").Replace("{", "").Replace("}", "");
                         int statuscode = (int)httpResponseMessage.StatusCode;
                         if (statuscode == 400)
@@ -1366,11 +1366,11 @@ namespace VelriFen
                         // exactly.
                         string[] words = contents.Split(new char[] { ',' });
                         {
-                            string remaining_credit_first = Convert.ToString(words[0].Replace("{\"subscription_plan_remain_credit\":", "").Trim());
+                            string remaining_credit_first = words[0].Replace("{\"subscription_plan_remain_credit\":", "").Trim();
 
-                            string remaining_credit_second = Convert.ToString(words[1].Replace("\"pay_as_you_go_plan_remain_credit\":", "").Trim());
+                            string remaining_credit_second = words[1].Replace("\"pay_as_you_go_plan_remain_credit\":", "").Trim();
 
-                            string remaining_credit_third = Convert.ToString(words[2].Replace("\"other_remain_credit\":", "").Replace("}", "").Trim());
+                            string remaining_credit_third = words[2].Replace("\"other_remain_credit\":", "").Replace("}", "").Trim();
 
                             // The assignments happen in order. If the third value fails to parse,
                             // the first two are already updated.
@@ -1733,7 +1733,7 @@ namespace VelriFen
                 {
                     this.Invoke(new Action(() =>
                     {
-                        refresh.BackgroundImage = (System.Drawing.Image)new System.Drawing.Bitmap(refresh.Width, refresh.Height);
+                        refresh.BackgroundImage = new System.Drawing.Bitmap(refresh.Width, refresh.Height);
                         refresh.Image = (Bitmap)VelriFen.Properties.Resources.Refreshing.Clone();
                     }));
                 }
@@ -1755,7 +1755,7 @@ namespace VelriFen
                     {
                         this.Invoke(new Action(() =>
                         {
-                            refresh.Image =(System.Drawing.Image)new System.Drawing.Bitmap( refresh.Width,refresh.Height);
+                            refresh.Image = new System.Drawing.Bitmap( refresh.Width,refresh.Height);
                             refresh.BackgroundImage = (Bitmap)VelriFen.Properties.Resources.Refreshing.Clone();
                         }));
                     }
@@ -1852,7 +1852,7 @@ namespace VelriFen
                     return;
                 }
 
-                int deletedrow = Convert.ToInt32(name.Replace("btndelete_", "").ToString());
+                int deletedrow = Convert.ToInt32(name.Replace("btndelete_", ""));
                 
                 // This walks up from the last row. Each row takes the position of the nearest
                 // visible row above it, and the walk stops at the deleted row, so every row below
