@@ -1074,7 +1074,7 @@ namespace VelriFen
                 string displaytext = "  Credits: " + "(Subscription: " + creditlimit_subscplan.ToString() + ", Top up Plan: " + creditlimit_pay_as_you_go.ToString() + ", Free Plan: " + creditlimit_other.ToString() + ")/Total: " + (creditlimit_subscplan + creditlimit_pay_as_you_go + creditlimit_other).ToString() + "  "; 
                 deltext d = new deltext(settext); this.Invoke(d, new object[] { displaytext });
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1274,7 +1274,7 @@ namespace VelriFen
                     message = statuscode.ToString() + " " + httpResponseMessage.ReasonPhrase;
                 }
             }
-            catch (Exception exthet)
+            catch (Exception)
             {
                 // Any exception in the upload or download path is reported as a lost connection,
                 // and it stops the batch the same way.
@@ -1332,7 +1332,7 @@ namespace VelriFen
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
@@ -1386,7 +1386,7 @@ namespace VelriFen
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             
@@ -1442,7 +1442,7 @@ namespace VelriFen
                         Settings.Default.FirstRun = "done";
                         Settings.Default.Save();
                         FormSettings fs = new FormSettings();
-                        DialogResult d = fs.ShowDialog();
+                        fs.ShowDialog();
                         if (string.IsNullOrEmpty(Settings.Default.APIKey) == true)
                         {
                             FormMissingAPIkey fm = new FormMissingAPIkey();
@@ -1450,7 +1450,7 @@ namespace VelriFen
                             if (g == DialogResult.Retry)
                             {
                                 FormSettings fss = new FormSettings();
-                                DialogResult gs = fss.ShowDialog();
+                                fss.ShowDialog();
                             }
                         }
                     }
@@ -1461,7 +1461,7 @@ namespace VelriFen
                     if (string.IsNullOrEmpty(Settings.Default.FolderPath) | string.IsNullOrEmpty(Settings.Default.APIKey))
                     {
                         FormSettings fs = new FormSettings();
-                        DialogResult d = fs.ShowDialog();
+                        fs.ShowDialog();
                     }
                 }
             }
@@ -1669,7 +1669,7 @@ namespace VelriFen
                 try
                 {
                     FormSettings fs = new FormSettings();
-                    DialogResult d = fs.ShowDialog();
+                    fs.ShowDialog();
                     if (string.IsNullOrEmpty(Settings.Default.APIKey) == true)
                     {
                         FormMissingAPIkey fm = new FormMissingAPIkey();
@@ -1677,7 +1677,7 @@ namespace VelriFen
                         if (g == DialogResult.Retry)
                         {
                             FormSettings fss = new FormSettings();
-                            DialogResult gs = fss.ShowDialog();
+                            fss.ShowDialog();
                         }
                     }
                 }
